@@ -1,14 +1,5 @@
 using UnityEngine;
 
-public enum Plot
-{
-    Plot1,
-    Plot2,
-    Plot3,
-    Plot4,
-    Plot5,
-    Plot6,
-}
 /// <summary>
 /// Shows the crop saved for this plot by turning on one child of crops. The order of crops must
 /// match SetPlot: wheat, Rice, SugarCane, SunFlower, Corn, Cotton.

@@ -1,13 +1,4 @@
 using UnityEngine;
-public enum Mission{
-	Mission1,
-	Mission2, 
-	Mission3, 
-	Mission4, 
-	Mission5, 
-	Mission6
-
-}
 public class MissionAI : MonoBehaviour {
 	public GameObject lvlParticles;
 	public Material cropedMat;
