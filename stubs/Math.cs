@@ -90,8 +90,8 @@ namespace UnityEngine
 
 		static float Degrees (double radians)
 		{
-			double d = Math.Round (radians * 180 / Math.PI, 3) % 360;
-			return (float)(d < 0 ? d + 360 : d);
+			double d = (Math.Round (radians * 180 / Math.PI, 3) % 360 + 360) % 360;
+			return (float)d;
 		}
 
 		public static Quaternion operator * (Quaternion a, Quaternion b)

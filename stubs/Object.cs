@@ -2,6 +2,7 @@
 // scripts, the host and the other stand-ins call.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -122,6 +123,11 @@ namespace UnityEngine
 				}
 			}
 			return null;
+		}
+
+		public T[] GetComponents<T> () where T : Component
+		{
+			return components.OfType<T> ().ToArray ();
 		}
 
 		public T AddComponent<T> () where T : Component, new()

@@ -1,0 +1,43 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts the host on a saved game of its own and plays commands, as the console program does.
+/// </summary>
+public sealed class Game : IDisposable
+{
+	readonly StringWriter output = new StringWriter ();
+	public readonly string Prefs = Path.GetTempFileName ();
+
+	public Game (params string[] saved)
+	{
+		File.WriteAllLines (Prefs, saved);
+		AttachedDttached.harvest = false;
+		Runtime.Out = output;
+		Host.Start (Prefs);
+	}
+
+	public string Output { get { return output.ToString (); } }
+
+	/// <summary>
+	/// Runs the commands and returns what they printed.
+	/// </summary>
+	public string Do (params string[] commands)
+	{
+		int start = output.GetStringBuilder ().Length;
+		foreach (string command in commands) {
+			Host.Command (command);
+		}
+		return Output.Substring (start);
+	}
+
+	public void Dispose ()
+	{
+		Runtime.Out = Console.Out;
+		File.Delete (Prefs);
+	}
+}
