@@ -45,10 +45,16 @@ public static class Host
 		}
 		int frames = 1;
 		switch (words [0]) {
+		case "show":
+			Runtime.Frame ();
+			GameObject shown = Find (words [1]);
+			if (shown) {
+				Show (shown);
+			}
+			return;
 		case "send":
 		case "drag":
 		case "hit":
-		case "show":
 			GameObject target = Find (words [1]);
 			GameObject other = words [0] == "drag" ? Find (words [2]) : target;
 			if (!target || !other) {
@@ -58,12 +64,8 @@ public static class Host
 				Send (target, words [2], words.Length > 3 ? words [3] : null);
 			} else if (words [0] == "drag") {
 				Drag (target, other);
-			} else if (words [0] == "hit") {
-				Hit (target, words [2], words.Length > 3 ? int.Parse (words [3]) : int.MaxValue);
 			} else {
-				Runtime.Frame ();
-				Show (target);
-				return;
+				Hit (target, words [2], words.Length > 3 ? int.Parse (words [3]) : int.MaxValue);
 			}
 			break;
 		case "touch":

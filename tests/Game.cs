@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -33,6 +34,26 @@ public sealed class Game : IDisposable
 			Host.Command (command);
 		}
 		return Output.Substring (start);
+	}
+
+	/// <summary>
+	/// Starts on the plot screen and opens a planted plot's field through the loading scene.
+	/// </summary>
+	public static Game Field (int plot, params string[] saved)
+	{
+		Game game = new Game (saved);
+		game.Do ("send Canvas Play", "wait 0.02", "send PlotHolder" + plot + " OnClick", "wait 0.2");
+		return game;
+	}
+
+	public bool Active (string name)
+	{
+		return Do ("show " + name).Contains (" active=True tag=");
+	}
+
+	public int Count (string name)
+	{
+		return Runtime.Objects.Count (o => o.name == name);
 	}
 
 	public void Dispose ()
