@@ -33,7 +33,11 @@ public static class Host
 	{
 		string line;
 		while (!Runtime.quit && (line = input.ReadLine ()) != null) {
-			Command (line);
+			try {
+				Command (line);
+			} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is InvalidCastException) {
+				Runtime.Print ("error " + line + ": " + e.Message);
+			}
 		}
 	}
 
@@ -46,10 +50,12 @@ public static class Host
 		int frames = 1;
 		switch (words [0]) {
 		case "show":
-			Runtime.Frame ();
-			GameObject shown = Find (words [1]);
-			if (shown) {
-				Show (shown);
+			if (Find (words [1])) {
+				Runtime.Frame ();
+				GameObject shown = Find (words [1]);
+				if (shown) {
+					Show (shown);
+				}
 			}
 			return;
 		case "send":

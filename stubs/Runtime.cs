@@ -169,6 +169,7 @@ namespace UnityEngine
 					Call (t.owner, t.method);
 				}
 			}
+			routines.RemoveAll (r => !Live (r.owner));
 			foreach (Routine r in routines.ToArray ()) {
 				bool ready = r.operation != null ? r.operation.isDone : frameCount > r.frame && now >= r.resumeAt - 1e-6;
 				if (ready && routines.Remove (r)) {
