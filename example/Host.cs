@@ -62,16 +62,19 @@ public static class Host
 		case "drag":
 		case "hit":
 			GameObject target = Find (words [1]);
-			GameObject other = words [0] == "drag" ? Find (words [2]) : target;
-			if (!target || !other) {
+			if (!target) {
 				return;
 			}
 			if (words [0] == "send") {
 				Send (target, words [2], words.Length > 3 ? words [3] : null);
-			} else if (words [0] == "drag") {
-				Drag (target, other);
-			} else {
+			} else if (words [0] == "hit") {
 				Hit (target, words [2], words.Length > 3 ? int.Parse (words [3]) : int.MaxValue);
+			} else {
+				GameObject slot = Find (words [2]);
+				if (!slot) {
+					return;
+				}
+				Drag (target, slot);
 			}
 			break;
 		case "touch":

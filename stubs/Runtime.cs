@@ -104,13 +104,18 @@ namespace UnityEngine
 		/// </summary>
 		public static GameObject MakePrefab (GameObject go)
 		{
+			TakeOut (go);
+			behaviours.RemoveAll (b => !b.gameObject.inScene);
+			return go;
+		}
+
+		static void TakeOut (GameObject go)
+		{
 			go.inScene = false;
 			objects.Remove (go);
 			foreach (Transform child in go.transform.children) {
-				MakePrefab (child.gameObject);
+				TakeOut (child.gameObject);
 			}
-			behaviours.RemoveAll (b => !b.gameObject.inScene);
-			return go;
 		}
 
 		public static void Load (int index)
@@ -307,12 +312,10 @@ namespace UnityEngine
 			for (int i = 1; i < original.components.Count; i++) {
 				Component c = original.components [i].Copy ();
 				c.gameObject = copy;
+				copy.components.Add (c);
 				if (c is MonoBehaviour b) {
 					b.awoken = b.started = false;
-				}
-				copy.components.Add (c);
-				if (c is MonoBehaviour) {
-					behaviours.Add ((MonoBehaviour)c);
+					behaviours.Add (b);
 				}
 			}
 			foreach (Transform child in original.transform.children) {

@@ -5,7 +5,7 @@ using Xunit;
 
 public class FieldTests
 {
-	static string Old = "=" + DateTime.Now.AddMinutes (-6).ToBinary ();
+	static readonly string Old = DateTime.Now.AddMinutes (-6).ToBinary ().ToString ();
 
 	[Fact]
 	public void FieldStartsWithTheStageStoryGroundCropsAndVehicle ()
@@ -121,13 +121,13 @@ public class FieldTests
 		Assert.Equal (0, Preferences.Instance.P1_Lock);
 		Assert.NotNull (Preferences.Instance.P1_Time);
 
-		Preferences.Instance.P1_Time = Old.Substring (1);
+		Preferences.Instance.P1_Time = Old;
 		game.Do ("send LevelManager Load_Menu", "send Canvas Play", "wait 0.02", "send PlotHolder1 OnClick", "wait 0.2", "hit FieldTrigger watering");
 		Assert.Contains ("component BoxCollider enabled=False\ncomponent MeshRenderer material=Watered", game.Do ("show Field1/Ground3/Tile1").Replace ("\r", ""));
 		game.Do ("wait 2.1");
 		Assert.Equal (4, Preferences.Instance.P1_Level);
 
-		Preferences.Instance.P1_Time = Old.Substring (1);
+		Preferences.Instance.P1_Time = Old;
 		game.Do ("send LevelManager Load_Menu", "send Canvas Play", "wait 0.02", "send PlotHolder1 OnClick", "wait 0.2", "hit FieldTrigger wheat 10");
 		Assert.Contains ("remainWheat=1224 ", game.Do ("show FieldTrigger"));
 		game.Do ("send LevelCheck Attach_Detach", "hit FieldTrigger wheat", "wait 2.1");
@@ -150,12 +150,12 @@ public class FieldTests
 	[Fact]
 	public void RiceIsSprayedAndPaysItsPrice ()
 	{
-		using (Game watering = Game.Field (1, "P1_Level=3", "P1_Crop=Rice", "P1_Time" + Old, "Tutorial=1")) {
+		using (Game watering = Game.Field (1, "P1_Level=3", "P1_Crop=Rice", "P1_Time=" + Old, "Tutorial=1")) {
 			string tile = watering.Do ("hit FieldTrigger watering 1", "wait 2", "show Field1/Ground3/Tile1");
 			Assert.Contains ("scale=(100.00, 60.00, 100.00)", tile);
 			Assert.Contains ("material=Sprayed", tile);
 		}
-		using Game harvest = Game.Field (1, "P1_Level=4", "P1_Crop=Rice", "P1_Time" + Old, "Score1=1", "Tutorial=1");
+		using Game harvest = Game.Field (1, "P1_Level=4", "P1_Crop=Rice", "P1_Time=" + Old, "Score1=1", "Tutorial=1");
 		harvest.Do ("send LevelCheck Attach_Detach", "hit FieldTrigger wheat", "wait 2.1");
 		Assert.Equal (601, Preferences.Instance.Score1);
 	}
@@ -163,7 +163,7 @@ public class FieldTests
 	[Fact]
 	public void WaterTankParticlesToggle ()
 	{
-		using Game game = Game.Field (1, "P1_Level=3", "P1_Crop=wheat", "P1_Time" + Old, "Tutorial=1");
+		using Game game = Game.Field (1, "P1_Level=3", "P1_Crop=wheat", "P1_Time=" + Old, "Tutorial=1");
 		game.Do ("send FieldTrigger setParticlesOff");
 		Assert.False (game.Active ("WaterTank"));
 		game.Do ("send FieldTrigger setParticlesOff");
