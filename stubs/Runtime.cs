@@ -220,16 +220,15 @@ namespace UnityEngine
 			}
 		}
 
-		public static object Call (Component target, MethodInfo method, params object[] args)
+		public static void Call (Component target, MethodInfo method, params object[] args)
 		{
 			try {
-				return method.Invoke (target, args);
+				method.Invoke (target, args);
 			} catch (TargetInvocationException e) {
 				Error (e.InnerException);
 			} catch (Exception e) {
 				Error (e);
 			}
-			return null;
 		}
 
 		static void Error (Exception e)

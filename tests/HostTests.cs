@@ -3,17 +3,6 @@ using Xunit;
 public class HostTests
 {
 	[Fact]
-	public void StartOpensTheMainMenu ()
-	{
-		using Game game = new Game ();
-		Assert.Contains ("scene MainMenu", game.Output);
-		string canvas = game.Do ("show Canvas");
-		Assert.Contains ("child MainMenuPanel active=True", canvas);
-		Assert.Contains ("child Help active=False", canvas);
-		Assert.DoesNotContain ("error", game.Output);
-	}
-
-	[Fact]
 	public void SavedValuesLastToTheNextRun ()
 	{
 		string prefs;

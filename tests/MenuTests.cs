@@ -17,6 +17,7 @@ public class MenuTests
 		game.Do ("send Canvas Play", "send LevelManager Load_Menu");
 		Assert.Equal (1, game.Count ("Music(Clone)"));
 		Assert.Equal ("Audio", Host.Find ("Music(Clone)").tag);
+		Assert.DoesNotContain ("error", game.Output);
 	}
 
 	[Fact]
