@@ -118,7 +118,7 @@ public static class Host
 
 	static void Send (GameObject target, string method, string arg)
 	{
-		foreach (Component c in target.GetComponents<Component> ()) {
+		foreach (MonoBehaviour c in target.GetComponents<MonoBehaviour> ()) {
 			MethodInfo info = c.GetType ().GetMethod (method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			if (info == null) {
 				continue;

@@ -43,6 +43,7 @@ public class MenuTests
 		Assert.True (game.Active ("ExitDialog"));
 		game.Do ("send Canvas NoExit");
 		Assert.False (game.Active ("ExitDialog"));
+		Assert.Contains ("state=\"LevelselectionAnim\"", game.Do ("send MenuAnimator Play", "show MenuAnimator"));
 		Assert.Contains ("state=\"LevelselectionOutAnim\"", game.Do ("send MenuAnimator Back", "show MenuAnimator"));
 		Assert.Contains ("state=\"MainMenuAnim\"", game.Do ("wait 1", "show MenuAnimator"));
 		Assert.Contains ("state=\"ExitOutAnim\"", game.Do ("send MenuAnimator NoExit", "show MenuAnimator"));
