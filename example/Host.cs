@@ -23,7 +23,7 @@ public static class Host
 	{
 		Runtime.Reset ();
 		PlayerPrefs.FilePath = prefsFile;
-		Runtime.Print ("prefs " + PlayerPrefs.FilePath);
+		Runtime.Print ("prefs " + prefsFile);
 		Scenes.Register ();
 		Runtime.Load (0);
 		Runtime.Frame ();
