@@ -244,7 +244,7 @@ public class GameManager : MonoBehaviour {
 	}
 	public void LevelComplete()
 	{
-		
+		CancelInvoke ("timer");
 		StartCoroutine (pleaseWait ());
 	}
 	private void GameOver()

@@ -213,6 +213,11 @@ namespace UnityEngine
 			Runtime.timers.Add (new Runtime.Timer { owner = this, method = methodName, due = Runtime.now + time, repeat = repeatRate });
 		}
 
+		public void CancelInvoke (string methodName)
+		{
+			Runtime.timers.RemoveAll (t => t.owner == this && t.method == methodName);
+		}
+
 		public Coroutine StartCoroutine (IEnumerator routine)
 		{
 			Runtime.Step (new Runtime.Routine { owner = this, steps = routine });

@@ -56,6 +56,9 @@ public class FieldTests
 		Assert.Contains ("log sdk ad 1", game.Do ("wait 299"));
 		Assert.True (game.Active ("GameOver"));
 		Assert.Contains ("scene Level_Selection", game.Do ("wait 2"));
+		game.Do ("send PlotHolder1 OnClick", "wait 0.2", "send GameManager CloseStory", "wait 298.5", "hit FieldTrigger plower", "wait 1.7");
+		Assert.True (game.Active ("FieldComplete"));
+		Assert.False (game.Active ("GameOver"));
 	}
 
 	[Fact]
