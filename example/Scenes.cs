@@ -218,8 +218,10 @@ public static class Scenes
 		GameObject combiner = Obj ("Combiner", null, true, null, new Vector3 (20, 0, -50));
 		combiner.transform.rotation = Quaternion.Euler (0, 90, 0);
 		combiner.AddComponent<MeshCombiner> ();
+		Material stone = new Material { name = "Stone" };
 		foreach (GameObject cube in Many ("Cube", 2, combiner, true, i => new Vector3 (20, 0, i == 1 ? -48 : -52))) {
 			cube.AddComponent<MeshFilter> ().sharedMesh = Cube ();
+			cube.AddComponent<MeshRenderer> ().material = stone;
 		}
 	}
 

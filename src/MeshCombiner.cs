@@ -32,6 +32,11 @@ public class MeshCombiner : MonoBehaviour
 		finalMesh.CombineMeshes(combiners);
 		
 		GetComponent<MeshFilter>().sharedMesh = finalMesh;
+
+		// renderers[0] is this object's new renderer; the merged mesh takes the first child's material.
+		MeshRenderer[] renderers = GetComponentsInChildren<MeshRenderer>();
+		if (renderers.Length > 1)
+			renderer.sharedMaterial = renderers[1].sharedMaterial;
 		
 		transform.rotation = oldRot;
 		transform.position = oldPos;
@@ -46,7 +51,7 @@ public class MeshCombiner : MonoBehaviour
 		
 		foreach (Transform kid in kids)
 		{
-			if (kid.gameObject != gameObject)
+			if (kid != null && kid.gameObject != gameObject)
 				DestroyImmediate(kid.gameObject);
 		}
 		DestroyImmediate(gameObject.GetComponent<MeshCombiner>());

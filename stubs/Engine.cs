@@ -282,6 +282,7 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public Material material;
+		public Material sharedMaterial { get { return material; } set { material = value; } }
 	}
 
 	public class MeshRenderer : Renderer

@@ -203,6 +203,7 @@ public class FieldTests
 		Assert.Equal (before.Select (v => v.ToString ()), after.Select (v => v.ToString ()));
 		Assert.Equal (0, combiner.transform.childCount);
 		Assert.Null (combiner.GetComponent<MeshCombiner> ());
+		Assert.Equal ("Stone", combiner.GetComponent<MeshRenderer> ().sharedMaterial.name);
 	}
 
 	[Fact]
