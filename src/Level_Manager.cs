@@ -218,7 +218,7 @@ public class Level_Manager : MonoBehaviour {
 
 	/// <summary>
 	/// Holding a plot for one second opens the remove popup; releasing earlier sets flag false
-	/// first.
+	/// and stops the press's coroutine.
 	/// </summary>
 	public void OnPointer_Down(int plot_Number)
 	{
@@ -230,9 +230,10 @@ public class Level_Manager : MonoBehaviour {
 	public void OnPointer_Up()
 	{
 		flag = false;
+		StopAllCoroutines ();
 	}
 	/// <summary>
-	/// Each press starts its own coroutine; only flag at the one-second mark decides.
+	/// Each press starts its own coroutine, which a release stops before the one-second mark.
 	/// </summary>
 	IEnumerator showNow ()
 	{

@@ -223,6 +223,11 @@ namespace UnityEngine
 			Runtime.Step (new Runtime.Routine { owner = this, steps = routine });
 			return new Coroutine ();
 		}
+
+		public void StopAllCoroutines ()
+		{
+			Runtime.routines.RemoveAll (r => r.owner == this);
+		}
 	}
 
 	public sealed class Coroutine

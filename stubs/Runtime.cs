@@ -36,7 +36,7 @@ namespace UnityEngine
 		internal static List<MonoBehaviour> behaviours = new List<MonoBehaviour> ();
 		internal static readonly List<Timer> timers = new List<Timer> ();
 		internal static readonly List<AsyncOperation> loads = new List<AsyncOperation> ();
-		static readonly List<Routine> routines = new List<Routine> ();
+		internal static readonly List<Routine> routines = new List<Routine> ();
 		static readonly List<KeyValuePair<string, Action>> scenes = new List<KeyValuePair<string, Action>> ();
 		static int frameCount, pending = -1;
 		static bool building;
