@@ -267,6 +267,7 @@ namespace UnityEngine
 		}
 
 		public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
+		public Vector3 localEulerAngles { get { return localRot.eulerAngles; } }
 
 		public Matrix4x4 localToWorldMatrix {
 			get {
