@@ -165,7 +165,7 @@ namespace UnityEngine
 			foreach (Timer t in timers.ToArray ()) {
 				if (!t.owner) {
 					timers.Remove (t);
-				} else if (now >= t.due - 1e-6) {
+				} else if (now >= t.due - 1e-6 && timers.Contains (t)) {
 					if (t.repeat > 0) {
 						t.due += t.repeat;
 					} else {
