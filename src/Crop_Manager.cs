@@ -16,7 +16,6 @@ public class Crop_Manager : MonoBehaviour {
 
 
 	private DateTime oldDate;
-	private long temp;
 	private int lock1;
 	private string myTime;
 
@@ -32,8 +31,7 @@ public class Crop_Manager : MonoBehaviour {
 			// five minutes and the plot unlocks on the first Update.
 			if (myTime != null) {
 				// The saved time is a DateTime.ToBinary value stored as text.
-				temp = Convert.ToInt64 (myTime);
-				oldDate = DateTime.FromBinary (temp);
+				oldDate = DateTime.FromBinary (Convert.ToInt64 (myTime));
 			}
 		} else {
 			// An already unlocked plot needs no timer.
@@ -46,7 +44,6 @@ public class Crop_Manager : MonoBehaviour {
 	{
 		if (lock1 == 0 && flag == false) {
 			var difference = DateTime.Now.Subtract (oldDate);
-			int diffTime = (int)difference.TotalSeconds;
 			// Five minutes after planting the plot is marked ready and redrawn; flag stops this
 			// running again.
 			if (difference.TotalMinutes >= 5)

@@ -49,7 +49,7 @@ public class DragHandler : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
 		level_Manager.setFalse ();
 
 		// A new crop copy is dragged; the icon itself stays in the seed bar.
-		newObject = Instantiate(crop, new Vector3(gameObject.transform.position.x,gameObject.transform.position.y,gameObject.transform.position.z),Quaternion.identity);
+		newObject = Instantiate(crop, transform.position, Quaternion.identity);
 
 		itemBeingDraged = newObject;
 		startPosition = transform.position;

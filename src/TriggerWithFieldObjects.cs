@@ -69,7 +69,7 @@ public class TriggerWithFieldObjects : MonoBehaviour {
 			// once per step.
 			if (other.gameObject.tag == "plower") 
             {
-				GameObject plowm = Instantiate (plowObject, new Vector3 (other.transform.position.x, other.transform.position.y, other.transform.position.z), Quaternion.identity)as GameObject;
+				GameObject plowm = Instantiate (plowObject, other.transform.position, Quaternion.identity);
 				plowm.SetActive (true);
 				other.gameObject.GetComponent<BoxCollider> ().enabled = false;
 				// Plowing must reach exactly 0 from 306; the plot collider is then disabled so no
@@ -82,7 +82,7 @@ public class TriggerWithFieldObjects : MonoBehaviour {
 				}
 			}
 			if (other.gameObject.tag == "seeds") {
-				GameObject seedme = Instantiate (newPlant, new Vector3 (other.transform.position.x, other.transform.position.y, other.transform.position.z), Quaternion.identity)as GameObject;
+				Instantiate (newPlant, other.transform.position, Quaternion.identity);
 				other.gameObject.GetComponent<BoxCollider> ().enabled = false;
 				remainSeed--;
 				// Sowing ends when 10 seeds remain, so 1214 of the 1224 tiles are enough to

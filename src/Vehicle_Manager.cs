@@ -57,7 +57,7 @@ public class Vehicle_Manager : MonoBehaviour {
 		} else {
 			// Stage n uses vehicle_Positions[n - 1], so stage 1 to 3 need three entries; stage 0
 			// would index -1.
-			tractor.transform.position = new Vector3 (vehicle_Positions [level_Number - 1].position.x,vehicle_Positions [level_Number - 1].position.y,vehicle_Positions [level_Number - 1].position.z);
+			tractor.transform.position = vehicle_Positions [level_Number - 1].position;
 			tractor.transform.rotation = Quaternion.Euler(vehicle_Positions [level_Number - 1].localEulerAngles.x,angle,vehicle_Positions [level_Number - 1].localEulerAngles.z);
 			tractor.SetActive (true);
 			activator1.SetActive (true);
