@@ -27,7 +27,7 @@ public class DragHandler : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
 	public LevelPlot_Manager pManager;
 	[HideInInspector]
 	public Crop_Manager cManager;
-	private GameObject gameobject1;
+	private GameObject plot_Holder;
 
 	private int start_Game;
 	// Use this for initialization
@@ -132,9 +132,9 @@ public class DragHandler : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
 	{
 		// Only the first object tagged Plot_Manager is refreshed, and it must hold both
 		// components.
-		gameobject1 = GameObject.FindGameObjectWithTag ("Plot_Manager");
-		pManager = gameobject1.GetComponent<LevelPlot_Manager> ();
-		cManager = gameobject1.GetComponent<Crop_Manager> ();
+		plot_Holder = GameObject.FindGameObjectWithTag ("Plot_Manager");
+		pManager = plot_Holder.GetComponent<LevelPlot_Manager> ();
+		cManager = plot_Holder.GetComponent<Crop_Manager> ();
 
 		pManager.Plot_Manage ();
 		cManager.Manage_Crop ();

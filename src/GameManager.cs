@@ -25,7 +25,7 @@ public class GameManager : MonoBehaviour {
 	/// <summary>
 	/// Seconds left. timer() takes one per second once the story closes, so 300 gives five minutes.
 	/// </summary>
-	private int fuelValue=300;
+	private int secondsLeft=300;
 	private bool isOver;
 
 	private int plotNumber,process_Number;
@@ -60,7 +60,7 @@ public class GameManager : MonoBehaviour {
 			nextButton.SetActive (false);
 		}
 
-		txtTimer.text = fuelValue.ToString ();
+		txtTimer.text = secondsLeft.ToString ();
 
 		ZalrefenSdk.Instance.LogScreen ("Level : "+Preferences.Instance.Level);
 
@@ -145,8 +145,8 @@ public class GameManager : MonoBehaviour {
 		}
 	private void timer()
 	{
-		fuelValue--;
-		if (fuelValue <= 0) {
+		secondsLeft--;
+		if (secondsLeft <= 0) {
 
 
 			// isOver stops GameOver from firing again, because the repeating invoke keeps counting
@@ -158,7 +158,7 @@ public class GameManager : MonoBehaviour {
 
 		} else {
 
-			txtTimer.text = fuelValue.ToString ();
+			txtTimer.text = secondsLeft.ToString ();
 		}
 	}
 

@@ -255,27 +255,27 @@ public class TriggerWithFieldObjects : MonoBehaviour {
 		switch (Preferences.Instance.PlotNumber) {
 			case 1:
 				crop_Name = Preferences.Instance.P1_Crop;
-				SetCropName (crop_Name);
+				SetNewPlant (crop_Name);
 				break;
 			case 2:
 				crop_Name = Preferences.Instance.P2_Crop;
-				SetCropName (crop_Name);
+				SetNewPlant (crop_Name);
 				break;
 			case 3:
 				crop_Name = Preferences.Instance.P3_Crop;
-				SetCropName (crop_Name);
+				SetNewPlant (crop_Name);
 				break;
 			case 4:
 				crop_Name = Preferences.Instance.P4_Crop;
-				SetCropName (crop_Name);
+				SetNewPlant (crop_Name);
 				break;
 			case 5:
 				crop_Name = Preferences.Instance.P5_Crop;
-				SetCropName (crop_Name);
+				SetNewPlant (crop_Name);
 				break;
 			case 6:
 				crop_Name = Preferences.Instance.P6_Crop;
-				SetCropName (crop_Name);
+				SetNewPlant (crop_Name);
 				break;
 		}
 	}
@@ -283,7 +283,7 @@ public class TriggerWithFieldObjects : MonoBehaviour {
 	/// <summary>
 	/// seedObject must hold at least six prefabs in this crop order.
 	/// </summary>
-	void SetCropName(string name){
+	void SetNewPlant(string name){
 		switch (name) {
 			case "wheat":
                 newPlant = seedObject[0];
